@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace ASCOM.Caterpillar
+{
+    public partial class ClassFactory
+    {
+    }
+}

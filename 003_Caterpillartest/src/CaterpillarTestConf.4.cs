@@ -1,0 +1,229 @@
+using ASCOM.DeviceInterface;
+using System;
+using System.Net;
+using System.Windows.Forms;
+
+
+namespace Caterpillar.test
+{
+    public partial class CaterpillarTestConf : Form
+    {
+        private void bntMoveCCW_Click(object sender, EventArgs e)
+        {
+            if (IsConnected)
+            {
+                dynamic hub = driver;
+                double dAzimuth = hub.Azimuth;
+                dAzimuth -= 5;
+                if (dAzimuth < 0)
+                    dAzimuth += 360;
+                hub.SlewToAzimuth(dAzimuth);
+            }
+            SetUIState();
+        }
+
+        private void bntCalibrateRotation_Click(object sender, EventArgs e)
+        {
+            if (IsConnected)
+            {
+                dynamic hub = driver;
+                hub.CommandString("dome autocalrot 2", false);
+
+                lblShutterStatus.Text = "Calibrating";
+            }
+            SetUIState();
+        }
+
+        private void cmdSendCommand_Click(object sender, EventArgs e)
+        {
+            if (textCommand.Text.Trim() == "")
+            {
+                MessageBox.Show(this, "Please insert command", "Error");
+                return;
+            }
+            if (IsConnected)
+            {
+                dynamic hub = driver;
+                textLog.Text = textCommand.Text + ": " + hub.CommandString(textCommand.Text, false) + "\r\n";
+            }
+            SetUIState();
+            
+        }
+        private void rdDHCP_CheckedChanged(object sender, EventArgs e)
+        {
+            enableDisableSTAControls();
+        }
+
+        private void rdStaticIP_CheckedChanged(object sender, EventArgs e)
+        {
+            enableDisableSTAControls();
+        }
+
+        private void enableDisableSTAControls()
+        {
+            txBSSID.Enabled = chkSTAAct.Checked;
+            txBPass.Enabled = chkSTAAct.Checked;
+            rdStaticIP.Enabled = chkSTAAct.Checked;
+            rdDHCP.Enabled = chkSTAAct.Checked;
+            txBIP.Enabled = chkSTAAct.Checked && rdStaticIP.Checked;
+            txBGateway.Enabled = chkSTAAct.Checked && rdStaticIP.Checked;
+            txBNetmask.Enabled = chkSTAAct.Checked && rdStaticIP.Checked;
+        }
+        private void chkSTAAct_CheckedChanged(object sender, EventArgs e)
+        {
+            enableDisableSTAControls();
+        }
+
+        private void chkAPActive_CheckedChanged(object sender, EventArgs e)
+        {
+            txtAPSSID.Enabled = chkAPActive.Checked;
+        }
+
+        private void textCommand_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode.ToString() == "Return")
+            {
+                cmdSendCommand_Click(sender, e);
+                textCommand.Text = "";
+            }
+        }
+
+        private void tabPageFirmware_Enter(object sender, EventArgs e)
+        {
+            if (IsConnected)
+            {
+                dynamic hub = driver;
+                string ver = hub.CommandString("seletek version", false);
+                if (ver == null) ver = "";
+                if (ver.Length < 3)
+                    lblVersionFirmware.Text = "Error!";
+                else
+                {
+                    int pos = ver.Length - 3;
+                    lblVersionFirmware.Text = ver.Substring(pos, 1) + "." + ver.Substring(pos + 1, 1) + "." + ver.Substring(pos + 2, 1);
+                }
+
+                lblVersionSoftware.Text = Application.ProductVersion;
+                getNewFirmware();
+            }
+            SetUIState();
+        }
+
+        private string getOtaDatFile()
+        {
+            string response = "";
+            ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+            HttpWebRequest request = (HttpWebRequest)(WebRequest.Create("https://firmware.example/caterpillarR/current/caterpillarR.dat"));
+            try
+            {
+                // Get response  
+                using (WebResponse webResponse = request.GetResponse())
+                {
+                    using (System.IO.Stream str = webResponse.GetResponseStream())
+                    {
+                        if (str == null)
+                            return "Error...";
+                        using (System.IO.StreamReader sr = new System.IO.StreamReader(str))
+                        {
+                            response = sr.ReadToEnd();
+                        }
+                    }
+                }
+                return response;
+
+            }
+            catch (Exception excp)
+            {
+                MessageBox.Show("Unexpected error retrieving OTA file: " + excp.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return null;
+            }
+
+
+        }
+        private void getNewFirmware()
+        {
+            NewFirmwareSize = -1;
+            string response = getOtaDatFile();
+            if (response == null)
+            {
+                lblVersionNewFirmware.Text = "Error";
+                return;
+            }
+            try
+            {
+                NewFirmwareSize = Convert.ToInt32(getResponseLine(response, "size:", "\r\n"));
+                lblVersionNewFirmware.Text = getResponseLine(response, "version:", "\n");
+
+            }
+            catch (Exception)
+            {
+                lblVersionNewFirmware.Text = "Error";
+            }
+
+        }
+
+        private string getResponseLine(string response, string prefix, string eol)
+        {
+            var firstIndex = response.IndexOf(prefix);
+            if (firstIndex < 0)
+                return "";
+
+            firstIndex += prefix.Length;
+            int lastIndex = response.IndexOf(eol, firstIndex);
+
+            if (lastIndex >= 0)
+                return response.Substring(firstIndex, lastIndex - firstIndex);
+            else
+                return response.Substring(firstIndex);
+        }
+
+        private void cmdUpgrade_Click(object sender, EventArgs e)
+        {
+            if (IsConnected)
+            {
+                dynamic hub = driver;
+
+                if (hub.CommandString("seletek httpotaupdate " + "http://203.0.113.10/caterpillarR/current/caterpillarR.bin", false) == "0")
+                {
+                    timerProgressBar.Enabled = true;
+                }
+                else
+                {
+                    MessageBox.Show(this, "Error starting the update", "Please note!");
+                }
+            }
+            SetUIState();
+        }
+
+        private void tabPageConfigure_Enter(object sender, EventArgs e)
+        {
+            cmdGetSTAConfig_Click(null, null);
+        }
+
+        private void tabPageConfigureAP_Enter(object sender, EventArgs e)
+        {
+            cmdGetAPConfig_Click(null, null);
+        }
+
+        private void tabPageMotorDetailsRot_Enter(object sender, EventArgs e)
+        {
+            cmdReloadMotorRot_Click(null, null);
+        }
+
+        private void tabPageMotorDetailsShutter_Enter(object sender, EventArgs e)
+        {
+            cmdReloadMotorShutter_Click(null, null);
+        }
+
+        private void cmdGetShutterConfig_Click(object sender, EventArgs e)
+        {
+            if (IsConnected)
+            {
+                dynamic hub = driver;
+                txShutterBIP.Text = hub.CommandString("dome getshutterip", false);
+                txShutterBPort.Text = hub.CommandString("dome getshutterport", false);
+            }
+            SetUIState();
+        }
+    }
+}
