@@ -1,5 +1,5 @@
 using System;
-using SharedResources;
+using static ASCOM.Caterpillar.SharedResources;
 using System.IO;
 using System.Windows.Forms;
 
