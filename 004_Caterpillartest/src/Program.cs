@@ -23,6 +23,9 @@ namespace Caterpillar.test
         {
             Boolean @new;
             mutex = new Mutex(true, "CaterpillarStatus", out @new);
+            // One status window at a time.
+            if (!@new)
+                return;
 
             Application.EnableVisualStyles();
             // Must run before any window is created, otherwise it throws.
