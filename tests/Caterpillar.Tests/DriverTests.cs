@@ -52,6 +52,7 @@ namespace Caterpillar.Tests
                 finally
                 {
                     dome.Dispose();
+                    Helper.Disconnect();
                 }
             }
         }

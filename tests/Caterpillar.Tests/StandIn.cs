@@ -20,14 +20,19 @@ namespace Caterpillar.Tests
         public readonly List<string> Output = new List<string>();
         private readonly List<Process> processes = new List<Process>();
 
-        public StandIn(string board = "7:1.2.3", bool serial = false)
+        /// <summary>With firmware, the firmware server of stubs/firmware runs too, and the controller downloads from it.</summary>
+        public StandIn(string board = "7:1.2.3", bool serial = false, bool firmware = false)
         {
-            using (var probe = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
-            {
-                probe.Bind(new IPEndPoint(IPAddress.Loopback, 0));
-                Port = ((IPEndPoint)probe.LocalEndPoint).Port.ToString();
-            }
+            Port = FreePort(SocketType.Dgram, ProtocolType.Udp);
             string args = "--udp " + Port + " --board \"" + board + "\"";
+            if (firmware)
+            {
+                string http = FreePort(SocketType.Stream, ProtocolType.Tcp);
+                string folder = Path.GetFullPath(Path.Combine(Bin, "..", "stubs", "firmware"));
+                Start("python3", "-m http.server " + http + " --bind 127.0.0.1 --directory " + folder);
+                args += " --ota-url http://127.0.0.1:" + http + "/caterpillarR/current/caterpillarR.bin";
+                Thread.Sleep(1000);
+            }
             if (serial)
             {
                 string dir = Path.Combine(Path.GetTempPath(), "caterpillar-" + Port);
@@ -38,7 +43,30 @@ namespace Caterpillar.Tests
                 args += " --crc --serial " + dir + "/controller";
             }
             Start("mono", Path.Combine(Bin, "CaterpillarController.exe") + " " + args);
-            for (int i = 0; i < 100 && Lines().Count < (serial ? 2 : 1); i++) Thread.Sleep(100);
+            for (int i = 0; i < 100 && Lines().FindAll(l => l.StartsWith("Caterpillar controller")).Count < (serial ? 2 : 1); i++) Thread.Sleep(100);
+        }
+
+        private static string FreePort(SocketType type, ProtocolType protocol)
+        {
+            using (var probe = new Socket(AddressFamily.InterNetwork, type, protocol))
+            {
+                probe.Bind(new IPEndPoint(IPAddress.Loopback, 0));
+                return ((IPEndPoint)probe.LocalEndPoint).Port.ToString();
+            }
+        }
+
+        /// <summary>Asks the controller one command over UDP, as the driver does, and gives the reply's value.</summary>
+        public string Ask(string command)
+        {
+            using (var udp = new UdpClient())
+            {
+                udp.Client.ReceiveTimeout = 2000;
+                byte[] bytes = System.Text.Encoding.ASCII.GetBytes("!" + command + "#");
+                udp.Send(bytes, bytes.Length, "127.0.0.1", int.Parse(Port));
+                var from = new IPEndPoint(IPAddress.Any, 0);
+                string reply = System.Text.Encoding.ASCII.GetString(udp.Receive(ref from));
+                return reply.Substring(command.Length + 2, reply.Length - command.Length - 3);
+            }
         }
 
         public List<string> Lines()

@@ -86,7 +86,6 @@ namespace ASCOM.Caterpillar
 			// 
 			// cmdOK
 			// 
-			this.cmdOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.cmdOK.Location = new System.Drawing.Point(458, 177);
 			this.cmdOK.Name = "cmdOK";
 			this.cmdOK.Size = new System.Drawing.Size(80, 23);
@@ -97,7 +96,6 @@ namespace ASCOM.Caterpillar
 			// 
 			// cmdCancel
 			// 
-			this.cmdCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.cmdCancel.Location = new System.Drawing.Point(458, 215);
 			this.cmdCancel.Name = "cmdCancel";
 			this.cmdCancel.Size = new System.Drawing.Size(80, 23);

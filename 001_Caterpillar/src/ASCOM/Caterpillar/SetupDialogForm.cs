@@ -81,6 +81,8 @@ namespace ASCOM.Caterpillar
 				if((Dome.comPort == null) || (Dome.comPort == ""))
 				{
 					MessageBox.Show("Please select the COM port.", "Sorry", MessageBoxButtons.OK);
+					// As in the IP branch, None keeps the dialog open.
+					this.DialogResult = DialogResult.None;
 					return false;
 				}
 			}
@@ -94,8 +96,8 @@ namespace ASCOM.Caterpillar
 				else
 				{
 					MessageBox.Show(this, "Ip not valid (###.###.###.###).", "Please check");
-					// The OK button's own DialogResult is set before this Click handler runs.
-					// Setting None here keeps the dialog open.
+					// The OK button sets DialogResult only once the settings are accepted (Mono
+					// closes a modal form as soon as it is set), so None keeps the dialog open.
 					this.DialogResult = DialogResult.None;
 					return false;
 				}
@@ -117,13 +119,13 @@ namespace ASCOM.Caterpillar
 				this.DialogResult = DialogResult.None;
 				return;
 			}
+			this.DialogResult = DialogResult.OK;
 		}
 
 		private void cmdCancel_Click(object sender, EventArgs e) // Cancel button event handler
 		{
-			// Close only when nothing was applied or edited. After Apply with no later edits,
-			// neither branch matches, and the dialog stays open.
-			if (!configApplied && !intConfigChanged)
+			// Close when no edit is left unapplied; otherwise ask first.
+			if (!intConfigChanged)
 			{
 				Close();
 				return;
@@ -287,12 +289,11 @@ namespace ASCOM.Caterpillar
 					return false;
 				}
 
-				// Home and park are limited only to 0..int.MaxValue, not to the control's range.
-				// An exception from the assignment goes to the catch below.
-				numHomeAz.Value = ObtainDecimalValue(dome, "domerot gethome", 0, 2147483647);
+				// Home and park are clamped to their controls' own Minimum and Maximum.
+				numHomeAz.Value = ObtainDecimalValue(dome, "domerot gethome", numHomeAz.Minimum, numHomeAz.Maximum);
 				backupVals.home = numHomeAz.Value;
 
-				numParkAz.Value = ObtainDecimalValue(dome, "domerot getpark", 0, 2147483647);
+				numParkAz.Value = ObtainDecimalValue(dome, "domerot getpark", numParkAz.Minimum, numParkAz.Maximum);
 				backupVals.park = numParkAz.Value;
 
 				// The relays board always has shutter control: the checkbox is forced on and
@@ -730,7 +731,11 @@ namespace ASCOM.Caterpillar
 
 		private void btnAutoCalShutter_Click(object sender, EventArgs e)
 		{
-			MessageBox.Show(this, "Do you want to start the calibration?\nThe motor will open and close to find the limit switches.\nThe process can be stopped", "Please confirm", MessageBoxButtons.YesNo);
+			DialogResult temp = MessageBox.Show(this, "Do you want to start the calibration?\nThe motor will open and close to find the limit switches.\nThe process can be stopped", "Please confirm", MessageBoxButtons.YesNo);
+			if (temp == DialogResult.Yes)
+			{
+				FormCalibrationRunning CalibrationForm = new FormCalibrationRunning("dome autocalshutter", "shutter getcalibrationstatus", "dome abort 0 1 0");
+			}
 		}
 
 		private void btnFindHome_Click(object sender, EventArgs e)
