@@ -1,5 +1,6 @@
 using ASCOM.DeviceInterface;
 using System;
+using System.Configuration;
 using System.Net;
 using System.Windows.Forms;
 
@@ -113,7 +114,7 @@ namespace Caterpillar.test
         {
             string response = "";
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-            HttpWebRequest request = (HttpWebRequest)(WebRequest.Create("https://firmware.example/caterpillarR/current/caterpillarR.dat"));
+            HttpWebRequest request = (HttpWebRequest)(WebRequest.Create(ConfigurationManager.AppSettings["otaDatUrl"]));
             try
             {
                 // Get response  
@@ -183,7 +184,7 @@ namespace Caterpillar.test
             {
                 dynamic hub = driver;
 
-                if (hub.CommandString("seletek httpotaupdate " + "http://203.0.113.10/caterpillarR/current/caterpillarR.bin", false) == "0")
+                if (hub.CommandString("seletek httpotaupdate " + ConfigurationManager.AppSettings["otaBinUrl"], false) == "0")
                 {
                     timerProgressBar.Enabled = true;
                 }

@@ -5,6 +5,39 @@ namespace Caterpillar.test
 
     public partial class CaterpillarTestConf : Form
     {
+        private ASCOM.DriverAccess.Dome driver;
+
+        /// <summary>
+        /// Size in bytes of the new firmware, read from the OTA .dat file; -1 while unknown.
+        /// </summary>
+        private int NewFirmwareSize = -1;
+
+        public CaterpillarTestConf()
+        {
+            InitializeComponent();
+            SetUIState();
+        }
+
+        private void btnConnect_Click(object sender, EventArgs e)
+        {
+            if (IsConnected)
+            {
+                driver.Connected = false;
+            }
+            else
+            {
+                if (driver == null)
+                    driver = new ASCOM.DriverAccess.Dome("ASCOM.Caterpillar.Dome");
+                driver.Connected = true;
+            }
+            SetUIState();
+        }
+
+        private void SetUIState()
+        {
+            btnConnect.Text = IsConnected ? "Disconnect" : "Connect";
+        }
+
         private bool IsConnected
         {
             get
@@ -24,9 +57,9 @@ namespace Caterpillar.test
 
         private void ApplySTAConfig_Click(object sender, EventArgs e)
         {
-            // A blank or whitespace-only SSID blocks the whole action, including switching the
-            // station off.
-            if (txBSSID.Text.Trim() == "")
+            // A blank or whitespace-only SSID blocks switching the station on; switching it off
+            // needs none.
+            if (chkSTAAct.Checked && txBSSID.Text.Trim() == "")
             {
                 MessageBox.Show(this, "SSID is necessary to connect to Wifi.");
                 return;

@@ -33,9 +33,17 @@ namespace Caterpillar.Tests
             return (TResult)form.Invoke(func);
         }
 
+        /// <summary>Clicks a button, first showing the tab page it is on, as a user does.</summary>
         internal static void Click(Form form, string button)
         {
-            OnUi(form, () => Get<Button>(form, button).PerformClick());
+            OnUi(form, () =>
+            {
+                var target = Get<Button>(form, button);
+                var page = target.Parent as TabPage;
+                if (page != null)
+                    ((TabControl)page.Parent).SelectedTab = page;
+                target.PerformClick();
+            });
         }
 
         /// <summary>Answers the message box that the form opens with the button whose text is given.</summary>

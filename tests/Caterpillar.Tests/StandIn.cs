@@ -23,14 +23,14 @@ namespace Caterpillar.Tests
         /// <summary>With firmware, the firmware server of stubs/firmware runs too, and the controller downloads from it.</summary>
         public StandIn(string board = "7:1.2.3", bool serial = false, bool firmware = false)
         {
-            Port = FreePort(SocketType.Dgram, ProtocolType.Udp);
+            Port = FreePort();
             string args = "--udp " + Port + " --board \"" + board + "\"";
             if (firmware)
             {
-                string http = FreePort(SocketType.Stream, ProtocolType.Tcp);
+                // The port of the firmware server in the advanced program's App.config.
                 string folder = Path.GetFullPath(Path.Combine(Bin, "..", "stubs", "firmware"));
-                Start("python3", "-m http.server " + http + " --bind 127.0.0.1 --directory " + folder);
-                args += " --ota-url http://127.0.0.1:" + http + "/caterpillarR/current/caterpillarR.bin";
+                Start("python3", "-m http.server 8079 --bind 127.0.0.1 --directory " + folder);
+                args += " --ota-url http://127.0.0.1:8079/caterpillarR/current/caterpillarR.bin";
                 Thread.Sleep(1000);
             }
             if (serial)
@@ -46,9 +46,9 @@ namespace Caterpillar.Tests
             for (int i = 0; i < 100 && Lines().FindAll(l => l.StartsWith("Caterpillar controller")).Count < (serial ? 2 : 1); i++) Thread.Sleep(100);
         }
 
-        private static string FreePort(SocketType type, ProtocolType protocol)
+        private static string FreePort()
         {
-            using (var probe = new Socket(AddressFamily.InterNetwork, type, protocol))
+            using (var probe = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
             {
                 probe.Bind(new IPEndPoint(IPAddress.Loopback, 0));
                 return ((IPEndPoint)probe.LocalEndPoint).Port.ToString();

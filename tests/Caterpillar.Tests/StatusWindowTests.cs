@@ -28,6 +28,7 @@ namespace Caterpillar.Tests
                 finally
                 {
                     dome.Dispose();
+                    Helper.Disconnect();
                 }
             }
         }
@@ -37,7 +38,7 @@ namespace Caterpillar.Tests
         {
             Form created = null;
             var ready = new ManualResetEvent(false);
-            var thread = new Thread(() => { created = create(); created.Shown += (s, e) => ready.Set(); Application.Run(created); });
+            var thread = new Thread(() => { created = create(); created.Load += (s, e) => ready.Set(); Application.Run(created); });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             Assert.True(ready.WaitOne(10000));
