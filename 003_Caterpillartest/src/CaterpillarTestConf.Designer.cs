@@ -705,6 +705,7 @@ namespace Caterpillar.test
             this.tabControl.Location = new System.Drawing.Point(240, 12);
             this.tabControl.Name = "tabControl";
             this.tabControl.Size = new System.Drawing.Size(520, 290);
+            this.tabControl.Selected += new System.Windows.Forms.TabControlEventHandler(this.tabControl_Selected);
             // 
             // tabPageConfigure
             // 
@@ -727,7 +728,6 @@ namespace Caterpillar.test
             this.tabPageConfigure.Controls.Add(this.ApplySTAConfig);
             this.tabPageConfigure.Name = "tabPageConfigure";
             this.tabPageConfigure.Text = "Wi-Fi station";
-            this.tabPageConfigure.Enter += new System.EventHandler(this.tabPageConfigure_Enter);
             // 
             // tabPageConfigureAP
             // 
@@ -738,7 +738,6 @@ namespace Caterpillar.test
             this.tabPageConfigureAP.Controls.Add(this.ApplyAPConfig);
             this.tabPageConfigureAP.Name = "tabPageConfigureAP";
             this.tabPageConfigureAP.Text = "Access point";
-            this.tabPageConfigureAP.Enter += new System.EventHandler(this.tabPageConfigureAP_Enter);
             // 
             // tabPageConfigureROT
             // 
@@ -750,7 +749,6 @@ namespace Caterpillar.test
             this.tabPageConfigureROT.Controls.Add(this.cmdApplyShutterConfig);
             this.tabPageConfigureROT.Name = "tabPageConfigureROT";
             this.tabPageConfigureROT.Text = "Shutter link";
-            this.tabPageConfigureROT.Enter += new System.EventHandler(this.tabPageConfigureROT_Enter);
             // 
             // tabPageMotorDetailsRot
             // 
@@ -770,7 +768,6 @@ namespace Caterpillar.test
             this.tabPageMotorDetailsRot.Controls.Add(this.cmdApplyMotorRot);
             this.tabPageMotorDetailsRot.Name = "tabPageMotorDetailsRot";
             this.tabPageMotorDetailsRot.Text = "Rotator motor";
-            this.tabPageMotorDetailsRot.Enter += new System.EventHandler(this.tabPageMotorDetailsRot_Enter);
             // 
             // tabPageMotorDetailsShutter
             // 
@@ -786,7 +783,6 @@ namespace Caterpillar.test
             this.tabPageMotorDetailsShutter.Controls.Add(this.cmdApplyMotorShutter);
             this.tabPageMotorDetailsShutter.Name = "tabPageMotorDetailsShutter";
             this.tabPageMotorDetailsShutter.Text = "Shutter motor";
-            this.tabPageMotorDetailsShutter.Enter += new System.EventHandler(this.tabPageMotorDetailsShutter_Enter);
             // 
             // tabPageFirmware
             // 
@@ -801,7 +797,6 @@ namespace Caterpillar.test
             this.tabPageFirmware.Controls.Add(this.pBarUpdate);
             this.tabPageFirmware.Name = "tabPageFirmware";
             this.tabPageFirmware.Text = "Firmware";
-            this.tabPageFirmware.Enter += new System.EventHandler(this.tabPageFirmware_Enter);
             // 
             // timerStatus
             // 

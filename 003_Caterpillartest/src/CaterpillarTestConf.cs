@@ -33,6 +33,21 @@ namespace Caterpillar.test
             SetUIState();
         }
 
+        /// <summary>
+        /// Runs the Enter handler of the tab page just selected. They are not wired to
+        /// TabPage.Enter itself: Mono raises that each time the focus moves inside the page, which
+        /// would reload the fields from the controller before their Apply button is clicked.
+        /// </summary>
+        private void tabControl_Selected(object sender, TabControlEventArgs e)
+        {
+            if (e.TabPage == tabPageConfigure) tabPageConfigure_Enter(sender, e);
+            else if (e.TabPage == tabPageConfigureAP) tabPageConfigureAP_Enter(sender, e);
+            else if (e.TabPage == tabPageConfigureROT) tabPageConfigureROT_Enter(sender, e);
+            else if (e.TabPage == tabPageMotorDetailsRot) tabPageMotorDetailsRot_Enter(sender, e);
+            else if (e.TabPage == tabPageMotorDetailsShutter) tabPageMotorDetailsShutter_Enter(sender, e);
+            else if (e.TabPage == tabPageFirmware) tabPageFirmware_Enter(sender, e);
+        }
+
         private void SetUIState()
         {
             btnConnect.Text = IsConnected ? "Disconnect" : "Connect";

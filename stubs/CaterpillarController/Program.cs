@@ -180,7 +180,8 @@ namespace CaterpillarController
         /// <summary>Answers one frame "!command#" with "!command:value#" or "!error ...#".</summary>
         public string Reply(string frame)
         {
-            string command = frame.Trim().TrimStart('!').TrimEnd('#');
+            // The echo is the command exactly as sent, trailing spaces included.
+            string command = frame.TrimStart('!').TrimEnd('#');
             string value = Answer(command);
             return value == null ? "!error unsupported command#" : "!" + command + ":" + value + "#";
         }
