@@ -49,6 +49,7 @@ namespace ASCOM.Caterpillar
 		{
 			timerStatus.Stop();
 			dome.internalConnected = false;
+			dome.Dispose();
 		}
 	}
 }

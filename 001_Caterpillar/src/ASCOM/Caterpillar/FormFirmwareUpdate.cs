@@ -55,6 +55,7 @@ namespace ASCOM.Caterpillar
 		{
 			timerProgress.Stop();
 			dome.internalConnected = false;
+			dome.Dispose();
 		}
 	}
 }
