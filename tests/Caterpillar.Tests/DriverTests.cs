@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Threading;
 using ASCOM;
 using ASCOM.Caterpillar;
@@ -67,7 +68,21 @@ namespace Caterpillar.Tests
                 Assert.Equal("123", dome.CommandString("fwVersion", false));
                 dome.Connected = false;
                 Assert.False(dome.CommandBool("isConnected", false));
+                // A Dome that reads the Profile itself finds the saved connection too.
+                var reading = new Dome(true);
+                reading.Connected = true;
+                Assert.True(reading.CommandBool("isConnected", false));
+                reading.Dispose();
             });
+        }
+
+        /// <summary>Runs the action where the culture writes a decimal comma.</summary>
+        private static void WithDecimalComma(Action action)
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("es-ES");
+            try { action(); }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
         }
 
         [Fact]
@@ -112,6 +127,13 @@ namespace Caterpillar.Tests
                 Assert.InRange(stopped, 6, 20);
                 Thread.Sleep(500);
                 Assert.Equal(stopped, dome.Azimuth);
+                WithDecimalComma(() => dome.SlewToAzimuth(stopped + 0.5));
+                Assert.True(Until(() => !dome.Slewing));
+                Assert.Equal(stopped + 0.5, dome.Azimuth, 1);
+                // Once the controller is gone, a slew or an abort can't be sent and the client is told.
+                standIn.Dispose();
+                Assert.Throws<NotConnectedException>(() => dome.SlewToAzimuth(30));
+                Assert.Throws<NotConnectedException>(() => dome.AbortSlew());
             });
         }
 
@@ -123,6 +145,10 @@ namespace Caterpillar.Tests
                 dome.SyncToAzimuth(123.5);
                 Assert.Equal(123.5, dome.Azimuth);
                 Assert.Throws<InvalidValueException>(() => dome.SyncToAzimuth(-1));
+                WithDecimalComma(() => dome.SyncToAzimuth(45.5));
+                Assert.Equal(45.5, dome.Azimuth);
+                standIn.Dispose();
+                Assert.Throws<InvalidValueException>(() => dome.SyncToAzimuth(10));
             });
         }
 
@@ -141,6 +167,9 @@ namespace Caterpillar.Tests
                 Assert.True(Until(() => dome.ShutterStatus == ShutterState.shutterClosed));
                 dome.CommandString("dome setshutterenable 0", false);
                 Assert.Equal(ShutterState.shutterError, dome.ShutterStatus);
+                standIn.Dispose();
+                Assert.Throws<NotConnectedException>(() => dome.OpenShutter());
+                Assert.Throws<NotConnectedException>(() => dome.CloseShutter());
             });
         }
 
@@ -162,6 +191,10 @@ namespace Caterpillar.Tests
                 dome.FindHome();
                 Assert.True(Until(() => dome.AtHome));
                 Assert.Equal(0.0, dome.Azimuth);
+                standIn.Dispose();
+                Assert.Throws<InvalidValueException>(() => dome.Park());
+                Assert.Throws<InvalidValueException>(() => dome.SetPark());
+                Assert.Throws<MethodNotImplementedException>(() => dome.FindHome());
             });
         }
 

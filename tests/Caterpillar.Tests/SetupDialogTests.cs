@@ -205,9 +205,13 @@ namespace Caterpillar.Tests
                     Assert.Equal(30m, OnUi(form, () => Get<NumericUpDown>(form, "numOpenTime").Value));
                     Assert.False(OnUi(form, () => Get<CheckBox>(form, "chkShutterEnable").Enabled));
                     Assert.True(OnUi(form, () => Get<Button>(form, "btnTuneRotMotor").Enabled));
+                    // Reload last keeps the relays board's shutter control on.
+                    Click(form, "btnReloadLast");
+                    Assert.True(OnUi(form, () => Get<CheckBox>(form, "chkShutterEnable").Checked));
                     OnUi(form, () => Get<NumericUpDown>(form, "numCloseTime").Value = 45);
                     Click(form, "btnApplyValues");
                     Assert.Equal("45", standIn.Ask("shutter gettimetoclosesecs"));
+                    Assert.Equal("1", standIn.Ask("dome getshutterenable"));
                     Click(form, "cmdCancel");
                 });
             }

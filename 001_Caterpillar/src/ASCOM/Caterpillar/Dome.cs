@@ -157,6 +157,8 @@ namespace ASCOM.Caterpillar
             Interlocked.Increment(ref clientsConnected);
             Console.WriteLine("Dome creation " + readProfile.ToString() + ": " + clientsConnected.ToString());
 
+            driverID = Marshal.GenerateProgIdForType(this.GetType());
+
             try
             {
                 tl = new TraceLogger("", "Caterpillar");
@@ -178,6 +180,8 @@ namespace ASCOM.Caterpillar
         {
             Interlocked.Increment(ref clientsConnected);
             Console.WriteLine("Dome creation " + port_or_ip + " :" + clientsConnected.ToString());
+
+            driverID = Marshal.GenerateProgIdForType(this.GetType());
 
             try
             {
@@ -298,9 +302,9 @@ namespace ASCOM.Caterpillar
             try
             {
                 if (bStatusAlwaysVisible)
-                    System.Diagnostics.Process.Start(strPath2, "top");
+                    System.Diagnostics.Process.Start(strPath2, "top")?.Dispose();
                 else
-                    System.Diagnostics.Process.Start(strPath2);
+                    System.Diagnostics.Process.Start(strPath2)?.Dispose();
             }
             catch (Exception)
             {
@@ -697,11 +701,13 @@ namespace ASCOM.Caterpillar
             try
             {
                 Helper.SendDomeCommand(DomeConfiguration.abort, "0 0 0");
+                CheckConnected("AbortSlew");
                 LogMessage("AbortSlew", "Completed");
             }
             catch (Exception ex)
             {
                 LogMessage("[ASCOM.Caterpillar.Dome] AbortSlew(). Error: ", ex.Message);
+                throw;
             }
 
         }
@@ -730,7 +736,7 @@ namespace ASCOM.Caterpillar
                 }
                 catch (Exception)
                 {
-                    return res;
+                    throw new ASCOM.DriverException("AtHome could not be read from the controller");
                 }
 
             }
@@ -752,7 +758,7 @@ namespace ASCOM.Caterpillar
                 }
                 catch (Exception)
                 {
-                    return res;
+                    throw new ASCOM.DriverException("AtPark could not be read from the controller");
                 }
             }
         }
@@ -852,11 +858,13 @@ namespace ASCOM.Caterpillar
             try
             {
                 Helper.SendDomeCommand(DomeConfiguration.closeshutter);
+                CheckConnected("CloseShutter");
                 LogMessage("CloseShutter", "Shutter is closing");
             }
             catch (Exception ex)
             {
                 LogMessage("[ASCOM.Caterpillar.Dome] CloseShutter(). Error: ", ex.Message);
+                throw;
             }
         }
 
@@ -867,6 +875,7 @@ namespace ASCOM.Caterpillar
             try
             {
                 Helper.SendGenericCommand("domerot calibrate", false);
+                CheckConnected("FindHome");
             }
             catch(Exception ex)
             {
@@ -881,11 +890,13 @@ namespace ASCOM.Caterpillar
             try
             {
                 Helper.SendDomeCommand(DomeConfiguration.openshutter);
+                CheckConnected("OpenShutter");
                 LogMessage("OpenShutter", "Shutter is opening");
             }
             catch (Exception ex)
             {
                 LogMessage("[ASCOM.Caterpillar.Dome] OpenShutter(). Error: ", ex.Message);
+                throw;
             }
         }
 
@@ -896,6 +907,7 @@ namespace ASCOM.Caterpillar
                     try
                     {
                         Helper.SendDomeCommand(DomeConfiguration.gopark);
+                        CheckConnected("Park");
                     }
                     catch (Exception ex)
                     {
@@ -913,6 +925,7 @@ namespace ASCOM.Caterpillar
                     try
                     {
                         Helper.SendDomeCommand(DomeConfiguration.setpark);
+                        CheckConnected("SetPark");
                     }
                     catch (Exception ex)
                     {
@@ -988,11 +1001,14 @@ namespace ASCOM.Caterpillar
 
                 try
                 {
-                    Helper.SendDomeCommand(DomeConfiguration.gotoaz, Azimuth.ToString());
+                    Helper.SendDomeCommand(DomeConfiguration.gotoaz, Azimuth.ToString(CultureInfo.InvariantCulture));
+                    // A send that fails drops the connection, so the check tells the client.
+                    CheckConnected("SlewToAzimuth");
                 }
                 catch(Exception ex)
                 {
                     LogMessage("[ASCOM.Caterpillar.Dome] SlewToAzimuth(" + Azimuth.ToString() + "). Error: ", ex.Message);
+                    throw;
                 }
         }
 
@@ -1022,7 +1038,8 @@ namespace ASCOM.Caterpillar
 
                 try
                 {
-                    Helper.SendDomeCommand(DomeConfiguration.setaz, Azimuth.ToString());
+                    Helper.SendDomeCommand(DomeConfiguration.setaz, Azimuth.ToString(CultureInfo.InvariantCulture));
+                    CheckConnected("SyncToAzimuth");
                 }
                 catch (Exception ex)
                 {

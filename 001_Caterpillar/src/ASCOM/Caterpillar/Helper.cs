@@ -98,6 +98,9 @@ namespace ASCOM.Caterpillar
 
         public static void SendBytes(byte[] buffer)
         {
+            if (!physicallyConnected)
+                return;
+
             _connection.sendBytes(buffer);
         }
 
@@ -112,6 +115,9 @@ namespace ASCOM.Caterpillar
 
         public static bool IsCommandSupported(string message)
         {
+            if (!physicallyConnected)
+                return false;
+
             return _connection.isSupported(message);
         }
 
@@ -174,7 +180,7 @@ namespace ASCOM.Caterpillar
             }
             catch (Exception ex)
             {
-                Console.WriteLine("{0:dd/MM/yyyy HH:mm:ss} Error LogWrite: {1}", DateTime.Now.ToString(), ex.Message);
+                Console.WriteLine("{0:dd/MM/yyyy HH:mm:ss} Error LogWrite: {1}", DateTime.Now, ex.Message);
             }
         }
 
@@ -182,11 +188,11 @@ namespace ASCOM.Caterpillar
         {
             try
             {
-                txtWriter.WriteLine("{0:dd/MM/yyyy HH:mm:ss}: {1}", DateTime.Now.ToString(), logMessage);
+                txtWriter.WriteLine("{0:dd/MM/yyyy HH:mm:ss}: {1}", DateTime.Now, logMessage);
             }
             catch (Exception ex)
             {
-                Console.WriteLine("{0:dd/MM/yyyy HH:mm:ss} Error Log: {1}", DateTime.Now.ToString(), ex.Message);
+                Console.WriteLine("{0:dd/MM/yyyy HH:mm:ss} Error Log: {1}", DateTime.Now, ex.Message);
             }
         }
     }

@@ -267,9 +267,10 @@ namespace ASCOM.Caterpillar
 
 		private bool LoadValues()
 		{
+			Dome dome = null;
 			try
 			{
-				Dome dome = new Dome(false);
+				dome = new Dome(false);
 				dome.internalConnected = true;
 
 				string tempStr;
@@ -309,6 +310,7 @@ namespace ASCOM.Caterpillar
 					tempBoo = true;
 					chkShutterEnable.Checked = true;
 					chkShutterEnable.Enabled = false;
+					backupVals.shutterenabled = tempBoo;
 				}
 				else
 				{
@@ -357,6 +359,10 @@ namespace ASCOM.Caterpillar
 			}
 			catch (Exception)
 			{
+				if (dome != null)
+				{
+					dome.internalConnected = false;
+				}
 				MessageBox.Show(this, "Can't connect with your Caterpillar - please check the connection settings", "Sorry", MessageBoxButtons.OK);
 				return false;
 			}
@@ -434,13 +440,6 @@ namespace ASCOM.Caterpillar
 		{
 			try
 			{
-
-                // The pending-edit flags are cleared before any command is sent. They stay cleared
-                // even if a send throws and false is returned.
-                configApplied = true;
-                intConfigChanged = false;
-                btnApplyValues.Enabled = intConfigChanged;
-
                 Dome dome = new Dome(false);
 				dome.internalConnected = true;
 
@@ -469,8 +468,16 @@ namespace ASCOM.Caterpillar
                     dome.CommandString("dome setweatherprotdisable " + (chkIgnoreWeatherSafety.Checked ? 1 : 0).ToString(), false);
                 }
 
-                // Asks the controller to keep the values just sent.
-                MakePersistent();
+                // Asks the controller to keep the values just sent. The pending-edit flags are
+                // cleared only once the values were sent and kept.
+                if (!MakePersistent())
+                {
+                    dome.internalConnected = false;
+                    return false;
+                }
+                configApplied = true;
+                intConfigChanged = false;
+                btnApplyValues.Enabled = intConfigChanged;
 
 				dome.internalConnected = false;
 				dome = null;
