@@ -152,8 +152,8 @@ namespace Caterpillar.test
             }
             try
             {
-                NewFirmwareSize = Convert.ToInt32(getResponseLine(response, "size:", "\r\n"));
-                lblVersionNewFirmware.Text = getResponseLine(response, "version:", "\n");
+                NewFirmwareSize = Convert.ToInt32(getResponseLine(response, "size:", "\n"));
+                lblVersionNewFirmware.Text = getResponseLine(response, "version:", "\n").TrimEnd('\r');
 
             }
             catch (Exception)

@@ -55,16 +55,16 @@ namespace Caterpillar.test
                     pBarUpdate.Maximum = NewFirmwareSize;
                     pBarUpdate.Value = partialSize;
                 } else {
+                    // The timer stops itself, and the firmware tab is entered again.
+                    timerProgressBar.Enabled = false;
                     // The bar is filled and held only if an update was actually being shown.
                     // Otherwise the timer just stops.
                     if (pBarUpdate.Visible) {
                         pBarUpdate.Value = NewFirmwareSize;
-                        // This blocks the UI thread for five seconds before the bar is hidden.
-                        Thread.Sleep(5000);
+                        // The bar is held for five seconds while the window keeps answering.
+                        for (int i = 0; i < 50; i++) { Thread.Sleep(100); Application.DoEvents(); }
                         pBarUpdate.Visible = false;
                     }
-                    // The timer stops itself, and the firmware tab is entered again.
-                    timerProgressBar.Enabled = false;
                     tabPageFirmware_Enter(sender, e);
                 }
             }
@@ -207,7 +207,7 @@ namespace Caterpillar.test
         {
             if (IsConnected) {
                 ((dynamic)driver).CommandString("dome abort", false);
-                lblShutterStatus.Text = "Calibrating";
+                lblShutterStatus.Text = getShutterStatus();
             }
             SetUIState();
         }
