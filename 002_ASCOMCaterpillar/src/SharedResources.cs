@@ -223,6 +223,7 @@ namespace ASCOM.Caterpillar
 
             public bool connectTo(string portcom)
             {
+                lock (lockObject)
                 try
                 {
                     // A second client on a port that is already open only increments the count.
@@ -396,8 +397,8 @@ namespace ASCOM.Caterpillar
                                 LogMessage("[ASCOM.CyderiaRoof.Connection] send(" + tosend + "). Error: " + e.Message);
                                 ForceClosePort();
                                 // A write failure closes the port and resets the count for every
-                                // client, then returns "" rather than null.
-                                return "";
+                                // client, then returns null, as a closed port does.
+                                return null;
                             }
                             DebugComms("Retrying as rxed did not match txed, " + i.ToString());
                         }
@@ -407,13 +408,14 @@ namespace ASCOM.Caterpillar
                         {
                             DebugComms("Giving up trying, marking as disconnected");
                             ForceClosePort();
+                            rx = null;
                         }
                     }
                     catch (Exception e)
                     {
                         LogMessage("[ASCOM.CyderiaRoof.Connection] sendAndRx general error: " + e.Message);
                         ForceClosePort();
-                        return "";
+                        return null;
                     }
                 return rx;
             }
@@ -570,6 +572,7 @@ namespace ASCOM.Caterpillar
                 catch (Exception ex)
                 {
                     LogMessage("[ASCOM.CyderiaRoof.Connection] conection(" + ip + ", " + puerto + "). Error: " + ex.Message);
+                    if (_socket != null) _socket.Close();
                     // Try DNS resolution as fallback
                     try
                     {
@@ -598,6 +601,7 @@ namespace ASCOM.Caterpillar
                     {
                         LogMessage("[ASCOM.CyderiaRoof.Connection] conection(" + ip + ", " + puerto + "). Error: " + sockEx.Message);
                         UDPConnectionCount = 0;
+                        if (_socket != null) _socket.Close();
                         _socket = null;
                         return false;
                     }
@@ -605,6 +609,7 @@ namespace ASCOM.Caterpillar
                     {
                         LogMessage("[ASCOM.CyderiaRoof.Connection] conection(" + ip + ", " + puerto + "). Error: " + ex2.Message);
                         UDPConnectionCount = 0;
+                        if (_socket != null) _socket.Close();
                         _socket = null;
                         return false;
                     }

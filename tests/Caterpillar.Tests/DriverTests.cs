@@ -94,6 +94,9 @@ namespace Caterpillar.Tests
                 Assert.Equal("123", dome.CommandString("fwVersion", false));
                 Assert.Equal("42", dome.CommandString("seletek echo 42", false));
                 Assert.Contains(standIn.Lines(), l => l.StartsWith("serial rx !" + Crc("seletek echo 42") + "seletek echo 42#"));
+                // A command that gets no answer on the line is reported, not taken as answered.
+                standIn.Dispose();
+                Assert.Throws<NotConnectedException>(() => dome.SlewToAzimuth(30));
             }, serial: true);
         }
 
