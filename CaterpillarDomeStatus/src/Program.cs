@@ -21,10 +21,10 @@ namespace Caterpillar.test
         [STAThread]
         static void Main(string[] args)
         {
-            Boolean @new;
-            mutex = new Mutex(true, "CaterpillarStatus", out @new);
+            bool createdNew;
+            mutex = new Mutex(true, "CaterpillarStatus", out createdNew);
             // One status window at a time.
-            if (!@new)
+            if (!createdNew)
                 return;
 
             Application.EnableVisualStyles();

@@ -13,12 +13,11 @@ namespace Caterpillar.test
         {
             if (IsConnected)
             {
-                dynamic hub = driver;
-                double dAzimuth = hub.Azimuth;
+                double dAzimuth = driver.Azimuth;
                 dAzimuth -= 5;
                 if (dAzimuth < 0)
                     dAzimuth += 360;
-                hub.SlewToAzimuth(dAzimuth);
+                driver.SlewToAzimuth(dAzimuth);
             }
             SetUIState();
         }
@@ -27,8 +26,7 @@ namespace Caterpillar.test
         {
             if (IsConnected)
             {
-                dynamic hub = driver;
-                hub.CommandString("dome autocalrot 2", false);
+                driver.CommandString("dome autocalrot 2", false);
 
                 lblShutterStatus.Text = "Calibrating";
             }
@@ -44,8 +42,7 @@ namespace Caterpillar.test
             }
             if (IsConnected)
             {
-                dynamic hub = driver;
-                textLog.Text = textCommand.Text + ": " + hub.CommandString(textCommand.Text, false) + "\r\n";
+                textLog.Text = textCommand.Text + ": " + driver.CommandString(textCommand.Text, false) + "\r\n";
             }
             SetUIState();
             
@@ -82,7 +79,7 @@ namespace Caterpillar.test
 
         private void textCommand_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode.ToString() == "Return")
+            if (e.KeyCode == Keys.Return)
             {
                 cmdSendCommand_Click(sender, e);
                 textCommand.Text = "";
@@ -93,8 +90,7 @@ namespace Caterpillar.test
         {
             if (IsConnected)
             {
-                dynamic hub = driver;
-                string ver = hub.CommandString("seletek version", false);
+                string ver = driver.CommandString("seletek version", false);
                 if (ver == null) ver = "";
                 if (ver.Length < 3)
                     lblVersionFirmware.Text = "Error!";
@@ -182,9 +178,7 @@ namespace Caterpillar.test
         {
             if (IsConnected)
             {
-                dynamic hub = driver;
-
-                if (hub.CommandString("seletek httpotaupdate " + ConfigurationManager.AppSettings["otaBinUrl"], false) == "0")
+                if (driver.CommandString("seletek httpotaupdate " + ConfigurationManager.AppSettings["otaBinUrl"], false) == "0")
                 {
                     timerProgressBar.Enabled = true;
                 }
@@ -220,9 +214,8 @@ namespace Caterpillar.test
         {
             if (IsConnected)
             {
-                dynamic hub = driver;
-                txShutterBIP.Text = hub.CommandString("dome getshutterip", false);
-                txShutterBPort.Text = hub.CommandString("dome getshutterport", false);
+                txShutterBIP.Text = driver.CommandString("dome getshutterip", false);
+                txShutterBPort.Text = driver.CommandString("dome getshutterport", false);
             }
             SetUIState();
         }

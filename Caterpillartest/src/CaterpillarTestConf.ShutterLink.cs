@@ -66,10 +66,9 @@ namespace Caterpillar.test
         private string getShutterStatus()
         {
             // When the shutter cannot be controlled, the driver's ShutterStatus is never read.
-            bool flag = CanControlShutter;
-            if (flag)
+            if (CanControlShutter)
             {
-                switch ((ShutterState)driver.ShutterStatus)
+                switch (driver.ShutterStatus)
                 {
                     case ShutterState.shutterOpen:
                         return "Shutter Open";
@@ -89,17 +88,22 @@ namespace Caterpillar.test
             return "Shutter connected directly";
         }
 
-        private bool CanControlShutter { get 
+        private bool CanControlShutter
+        {
+            get
             {
-                bool flag = IsConnected && (driver.CommandBool("isRotator", false) || driver.CommandBool("isRelays", false));
-                return flag;
-            } }
+                return IsConnected && (driver.CommandBool("isRotator", false) || driver.CommandBool("isRelays", false));
+            }
+        }
 
 
-        private bool HasDome { get {
-                bool flag = IsConnected && (driver.CommandBool("isRotator", false) || driver.CommandBool("isRelays", false));
-                return flag;
-            } }
+        private bool HasDome
+        {
+            get
+            {
+                return IsConnected && (driver.CommandBool("isRotator", false) || driver.CommandBool("isRelays", false));
+            }
+        }
 
         private void cmdUpgradeAlt_Click(object sender, EventArgs e)
         {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Microsoft.CSharp.RuntimeBinder;
 using System.Threading;
 
 namespace Caterpillar.test
@@ -13,10 +12,10 @@ namespace Caterpillar.test
             if (IsConnected) {
                 // Each reply replaces the field text directly. If not connected, the fields keep
                 // their current values and only the UI state is refreshed.
-                txtAccelerationShut.Text = ((string)((dynamic)driver).CommandString("shutter getacceleration", false));
-                txtMaxSpeedShut.Text = ((string)((dynamic)driver).CommandString("shutter getmaxspeed", false));
-                txtMinSpeedShut.Text = ((string)((dynamic)driver).CommandString("shutter getminspeed", false));
-                txtVoltageLimit.Text = ((string)((dynamic)driver).CommandString("shutter getsafevoltage", false));
+                txtAccelerationShut.Text = driver.CommandString("shutter getacceleration", false);
+                txtMaxSpeedShut.Text = driver.CommandString("shutter getmaxspeed", false);
+                txtMinSpeedShut.Text = driver.CommandString("shutter getminspeed", false);
+                txtVoltageLimit.Text = driver.CommandString("shutter getsafevoltage", false);
             }
 
             SetUIState();
@@ -24,10 +23,10 @@ namespace Caterpillar.test
 
         private void cmdApplyMotorShutter_Click(object sender, EventArgs e)
         {
-            ((dynamic)driver).CommandString("shutter setacceleration " + txtAccelerationShut.Text, false);
-            ((dynamic)driver).CommandString("shutter setmaxspeed " + txtMaxSpeedShut.Text, false);
-            ((dynamic)driver).CommandString("shutter setminspeed " + txtMinSpeedShut.Text, false);
-            ((dynamic)driver).CommandString("shutter setsafevoltage " + txtVoltageLimit.Text, false);
+            driver.CommandString("shutter setacceleration " + txtAccelerationShut.Text, false);
+            driver.CommandString("shutter setmaxspeed " + txtMaxSpeedShut.Text, false);
+            driver.CommandString("shutter setminspeed " + txtMinSpeedShut.Text, false);
+            driver.CommandString("shutter setsafevoltage " + txtVoltageLimit.Text, false);
         }
 
         private void timerProgressBar_Tick(object sender, EventArgs e)
@@ -35,15 +34,12 @@ namespace Caterpillar.test
 
             if (IsConnected) {
 
-                int st;
-                var inProgress = (string)((dynamic)driver).CommandString("seletek fwupdateinprogress", false);
-                int partialSize = 0;
+                var inProgress = driver.CommandString("seletek fwupdateinprogress", false);
+                int partialSize;
 
                 // A reply that does not parse as an integer leaves partialSize at 0, which takes
                 // the finished branch below.
-                if (int.TryParse(inProgress, out st)) {
-                    partialSize = Convert.ToInt32(inProgress);
-                }
+                int.TryParse(inProgress, out partialSize);
 
                 // Progress shows only while the reported size is strictly between 0 and
                 // NewFirmwareSize. A zero, a non-numeric reply or a size at or above the total
@@ -188,7 +184,7 @@ namespace Caterpillar.test
         private void btnMeasureHome_Click(object sender, EventArgs e)
         {
             if (IsConnected) {
-                ((dynamic)driver).CommandString("dome autocalrot 1", false);
+                driver.CommandString("dome autocalrot 1", false);
                 lblShutterStatus.Text = "Calibrating";
             }
             SetUIState();
@@ -197,7 +193,7 @@ namespace Caterpillar.test
         private void btnFindHome_Click(object sender, EventArgs e)
         {
             if (IsConnected) {
-                ((dynamic)driver).CommandString("dome autocalrot 0", false);
+                driver.CommandString("dome autocalrot 0", false);
                 lblShutterStatus.Text = "Calibrating";
             }
             SetUIState();
@@ -206,7 +202,7 @@ namespace Caterpillar.test
         private void btnStopAll_Click(object sender, EventArgs e)
         {
             if (IsConnected) {
-                ((dynamic)driver).CommandString("dome abort", false);
+                driver.CommandString("dome abort", false);
                 lblShutterStatus.Text = getShutterStatus();
             }
             SetUIState();

@@ -635,7 +635,7 @@ namespace ASCOM.Caterpillar
             get
             {
                 Version version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
-                string driverInfo = "Cyderia's Caterpillar ASCOM Dome driver. Version: " + String.Format(CultureInfo.InvariantCulture, "{0}.{1}", version.Major, version.Minor); ;
+                string driverInfo = "Cyderia's Caterpillar ASCOM Dome driver. Version: " + String.Format(CultureInfo.InvariantCulture, "{0}.{1}", version.Major, version.Minor);
                 LogMessage("DriverInfo Get", driverInfo);
                 return driverInfo;
             }
@@ -725,14 +725,11 @@ namespace ASCOM.Caterpillar
         {
             get
             {
-                bool res = false;   
-                
                 try{
                     string sres = Helper.SendDomeCommand(DomeConfiguration.athome);
                     LogMessage("AtHome Get", sres);
 
-                    res = Convert.ToBoolean(Convert.ToInt16(sres));
-                    return res;
+                    return Convert.ToBoolean(Convert.ToInt16(sres));
                 }
                 catch (Exception)
                 {
@@ -746,15 +743,12 @@ namespace ASCOM.Caterpillar
         {
             get
             {
-                bool res = false;
-
                 try
                 {
                     string sres = Helper.SendDomeCommand(DomeConfiguration.atpark);
                     LogMessage("AtPark Get", sres);
 
-                    res = Convert.ToBoolean(Convert.ToInt16(sres));
-                    return res;
+                    return Convert.ToBoolean(Convert.ToInt16(sres));
                 }
                 catch (Exception)
                 {
@@ -943,14 +937,11 @@ namespace ASCOM.Caterpillar
             {
                 string s = Helper.SendDomeCommand(DomeConfiguration.shutterstatus);
 
-                int sss;
-                int output = 0;
-                if (int.TryParse(s, out output))
-                    sss = Convert.ToInt32(s);
-                else
-                    sss = (int)ShutterState.shutterError;
+                int state;
+                if (!int.TryParse(s, out state))
+                    state = (int)ShutterState.shutterError;
 
-                switch (sss)
+                switch (state)
                 {
                     case (int)ShutterState.shutterOpen:
                         LogMessage("ShutterStatus", ShutterState.shutterOpen.ToString());

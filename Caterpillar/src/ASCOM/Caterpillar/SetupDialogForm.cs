@@ -383,7 +383,7 @@ namespace ASCOM.Caterpillar
 			try
 			{
 				int temp = int.Parse(tempStr);
-				return global::Utils.LimitToRange(min, temp, max);
+				return Utils.LimitToRange(min, temp, max);
 			}
 			catch (Exception aux)
 			{
@@ -405,7 +405,7 @@ namespace ASCOM.Caterpillar
 				// Invariant culture, so "12.5" parses the same on systems that use a decimal
 				// comma.
 				temp = Convert.ToDecimal(tempStr, CultureInfo.InvariantCulture);
-				return global::Utils.LimitToRange(min, temp, max);
+				return Utils.LimitToRange(min, temp, max);
 			}
 			catch (Exception aux)
 			{
@@ -664,7 +664,7 @@ namespace ASCOM.Caterpillar
 		private void txBIP_KeyPress(object sender, KeyPressEventArgs e)
 		{
 			// Spaces are rejected in the host name or IP.
-			if(e.KeyChar== (char)32)
+			if(e.KeyChar== ' ')
 			{
 				e.Handled = true;
 				return;

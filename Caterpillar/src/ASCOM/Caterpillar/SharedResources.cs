@@ -340,7 +340,7 @@ namespace ASCOM.Caterpillar
                 // "!<crc>seletek echo 22#".
                 svcrc = s[0] + crc.ToString() + pure + s[s.Length - 1];
                 DebugComms("InsertCRC OUT: " + svcrc);
-                return s[0] + crc.ToString() + pure + s[s.Length - 1];
+                return svcrc;
             }
 
             public override string sendAndRx(string tosend)
