@@ -6,7 +6,7 @@ namespace Caterpillar.test
 {
     public partial class CaterpillarTestConf : Form
     {
-        // 'SHUTTER
+        // Shutter
         private void cmdApplyShutterConfig_Click(object sender, EventArgs e)
         {
             if (ValidaIP(txShutterBIP.Text))
@@ -21,7 +21,7 @@ namespace Caterpillar.test
                         MessageBox.Show(this, "Port not valid, please check.", "Format error");
                         // Resetting DialogResult keeps the dialog open when this button also
                         // carries a dialog result, so the user can correct the port.
-                        base.DialogResult = DialogResult.None;
+                        this.DialogResult = DialogResult.None;
                         return;
                     }
                     driver.CommandString("dome setshutterip " + txShutterBIP.Text, false);
@@ -35,7 +35,7 @@ namespace Caterpillar.test
             {
                 MessageBox.Show(this, "Ip address not valid, please check (###.###.###.###).", "Format error");
                 // Same as above: the form stays open so the address can be corrected.
-                base.DialogResult = DialogResult.None;
+                this.DialogResult = DialogResult.None;
                 return;
             }
 
