@@ -55,9 +55,10 @@ namespace Caterpillar.Tests
 
         /// <summary>
         /// Opens the setup dialog as a client's SetupDialog() does, on an STA thread of its own, runs
-        /// the job on it and waits until the dialog has closed.
+        /// the job on it and waits until the dialog has closed; then, before any cleanup, runs
+        /// afterClose on the client's Dome that opened it.
         /// </summary>
-        internal static void WithSetupDialog(Action<Form> job)
+        internal static void WithSetupDialog(Action<Form> job, Action<Dome> afterClose = null)
         {
             var dome = new Dome();
             var thread = new Thread(dome.SetupDialog);
@@ -67,6 +68,7 @@ namespace Caterpillar.Tests
             {
                 job(WaitForm(f => f.Name == "SetupDialogForm"));
                 Assert.True(thread.Join(10000));
+                afterClose?.Invoke(dome);
             }
             finally
             {
@@ -188,6 +190,29 @@ namespace Caterpillar.Tests
                     Assert.Equal(small, OnUi(form, () => form.Size));
                     // Nothing is left unapplied after Apply, so Cancel closes.
                     Click(form, "cmdCancel");
+                });
+            }
+        }
+
+        [Fact]
+        public void AfterConfigurationTheClientConnectsAndDisconnectsInFull()
+        {
+            using (var standIn = new StandIn())
+            {
+                DriverTests.SaveConnection(standIn);
+                WithSetupDialog(form =>
+                {
+                    Click(form, "btnConfig");
+                    Assert.True(OnUi(form, () => Get<CheckBox>(form, "chkShutterEnable").Checked));
+                    Click(form, "cmdCancel");
+                }, dome =>
+                {
+                    // The connect reads the shutter enable again only when it goes its full path.
+                    standIn.Ask("dome setshutterenable 0");
+                    dome.Connected = true;
+                    Assert.False(dome.CommandBool("ShutterEnabled", false));
+                    dome.Connected = false;
+                    Assert.False(dome.Connected);
                 });
             }
         }

@@ -568,6 +568,9 @@ namespace ASCOM.Caterpillar
 
 #region Internal properties
 
+        // Set when this instance opened the link itself, so that it closes it again when done.
+        private bool internalOpened = false;
+
         public bool internalConnected
         {
             get
@@ -590,6 +593,7 @@ namespace ASCOM.Caterpillar
                     LogMessage("Connected Set", "Connecting");
 
                     Helper.Connect();
+                    internalOpened = true;
 
                     UpdateBoardMode(true);
                     UpdateShutterEnable();
@@ -597,9 +601,10 @@ namespace ASCOM.Caterpillar
                 }
                 else
                 {
-                    if (clientsConnected <= 1)
+                    if (clientsConnected <= 1 || internalOpened)
                     {
                         LogMessage("Connected Set", "Disconnecting");
+                        internalOpened = false;
                         Helper.Disconnect();
                     }
                     else

@@ -287,6 +287,7 @@ namespace ASCOM.Caterpillar
 				if (boardMode == Dome.boardModes.BOARD_NONE)
 				{
 					dome.internalConnected = false;
+					dome.Dispose();
 					return false;
 				}
 
@@ -349,6 +350,7 @@ namespace ASCOM.Caterpillar
 				}
 
 				dome.internalConnected = false;
+				dome.Dispose();
 				// Filling the controls above fires restOfChanges, which marks everything as
 				// edited. The flags are cleared only after every value is loaded.
 				intConfigChanged = false;
@@ -362,6 +364,7 @@ namespace ASCOM.Caterpillar
 				if (dome != null)
 				{
 					dome.internalConnected = false;
+					dome.Dispose();
 				}
 				MessageBox.Show(this, "Can't connect with your Caterpillar - please check the connection settings", "Sorry", MessageBoxButtons.OK);
 				return false;
@@ -473,6 +476,7 @@ namespace ASCOM.Caterpillar
                 if (!MakePersistent())
                 {
                     dome.internalConnected = false;
+                    dome.Dispose();
                     return false;
                 }
                 configApplied = true;
@@ -480,6 +484,7 @@ namespace ASCOM.Caterpillar
                 btnApplyValues.Enabled = intConfigChanged;
 
 				dome.internalConnected = false;
+				dome.Dispose();
 				dome = null;
 				return true;
 			}
@@ -502,6 +507,7 @@ namespace ASCOM.Caterpillar
 					dome.CommandString("dome shuttersavefs", false);
 				}
 				dome.internalConnected = false;
+				dome.Dispose();
 				dome = null;
 				return true;
 			}
@@ -798,6 +804,7 @@ namespace ASCOM.Caterpillar
 					dome.CommandString("seletek resetfs 1", false);
 					dome.CommandString("seletek reboot", false);
 					dome.internalConnected = false;
+					dome.Dispose();
 					HideConfiguration();
 				}
 				catch (Exception)
